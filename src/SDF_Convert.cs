@@ -111,51 +111,56 @@ namespace SDF_Convert
 			FileStream fs = new FileStream(this.fi.Info.FullName, FileMode.Open, FileAccess.Read);
 			BinaryReader br = new BinaryReader(fs);
 
-			//keep going until we've read all the data
-			while ( br.BaseStream.Position != br.BaseStream.Length )
+			try
 			{
-				//get info about next matrix
-				header hdr = mat_readHeader(br);
-				// This is the element count of the matrix. The count doubles when imagf is 1
-				// because all imaginary values follow all real values. For example, a 3x4 complex
-				// matrix holds 24 values.
-				long size = hdr.ncols * hdr.mrows * (1 + hdr.imagf*1);
+				//keep going until we've read all the data
+				while ( br.BaseStream.Position != br.BaseStream.Length )
+				{
+					//get info about next matrix
+					header hdr = mat_readHeader(br);
+					// This is the element count of the matrix. The count doubles when imagf is 1
+					// because all imaginary values follow all real values. For example, a 3x4 complex
+					// matrix holds 24 values.
+					long size = hdr.ncols * hdr.mrows * (1 + hdr.imagf*1);
 
-				Console.WriteLine(hdr.name);
+					Console.WriteLine(hdr.name);
 
-				if (hdr.name.CompareTo("XDelta") == 0)
-				{
-					// Type 0 is double precision in the table in dumpData, which is what
-					// readSampleRate reads.
-					if(hdr.hType  != 0) 
+					if (hdr.name.CompareTo("XDelta") == 0)
 					{
-						throw new System.ApplicationException("The data type used to store the xDelta is not recognized");
+						// Type 0 is double precision in the table in dumpData, which is what
+						// readSampleRate reads.
+						if(hdr.hType  != 0) 
+						{
+							throw new System.ApplicationException("The data type used to store the xDelta is not recognized");
+						}
+						this.sampleRate = readSampleRate(br);
 					}
-					this.sampleRate = readSampleRate(br);
-				}
-				else if (hdr.name.CompareTo("Y") == 0)
-				{
-					// Type 10 is single precision, which is what findMax and convertData read.
-					if(hdr.hType  != 10) 
+					else if (hdr.name.CompareTo("Y") == 0)
 					{
-						throw new System.ApplicationException("The data type used to store Y axis data is not recognized");
+						// Type 10 is single precision, which is what findMax and convertData read.
+						if(hdr.hType  != 10) 
+						{
+							throw new System.ApplicationException("The data type used to store Y axis data is not recognized");
+						}
+						//scan data for max value
+						//using max value convert floats to signed shorts
+						//and write file
+						br.BaseStream.Position = findMax(br, size);
+						convertData(br, hdr, 1.0);
+						Console.WriteLine("Completed conversion.");
 					}
-					//scan data for max value
-					//using max value convert floats to signed shorts
-					//and write file
-					br.BaseStream.Position = findMax(br);
-					convertData(br, hdr, 1.0);
-					Console.WriteLine("Completed conversion.");
-				}
-				else
-				{
-					//throw away unwanted data
-					dumpData(hdr, br, size);
+					else
+					{
+						//throw away unwanted data
+						dumpData(hdr, br, size);
+					}
 				}
 			}
-
-			br.Close();
-			Cursor.Current = Cursors.Default;
+			finally
+			{
+				br.Close();
+				Cursor.Current = Cursors.Default;
+			}
 		}
 
 		#endregion
@@ -179,13 +184,14 @@ namespace SDF_Convert
 			return hdr;
 		}
 
-		private long findMax(BinaryReader bs) 
+		private long findMax(BinaryReader bs, long size) 
 		{
 			long startPos = bs.BaseStream.Position;
 
-			// The peak starts at zero, so the result is the largest absolute value seen.
+			// The peak starts at zero, so the result is the largest absolute value among the
+			// matrix's size values; whatever follows the matrix is left out.
 			max = 0F;
-			while ( bs.BaseStream.Position != bs.BaseStream.Length) 
+			while ( bs.BaseStream.Position != startPos + size*sizeof(float)) 
 			{
 				float a = bs.ReadSingle();
 				max = System.Math.Max((float)System.Math.Abs(a), max);
@@ -213,11 +219,15 @@ namespace SDF_Convert
 			}
 
 
+			// An all-zero matrix has no peak; dividing by one keeps its zeros.
+			if (max == 0F)
+				max = 1F;
+
 			float rNum, iNum;
 			short rNumConv, iNumConv;
 			int i = 0;
 			FileStream fs;
-			BinaryWriter br;
+			BinaryWriter br = null;
 			try 
 			{
 				//create write stream
@@ -227,7 +237,8 @@ namespace SDF_Convert
 				//loop throug all the valued and convert
 				for(i = 0 ; i<n ; i++) {
 					rNum = bReal.ReadSingle();
-					iNum = br2.ReadSingle();
+					// A real matrix has no imaginary block, so its imaginary parts are zero.
+					iNum = br2 == null ? 0F : br2.ReadSingle();
 					// Dividing by the shared peak maps plus or minus max to plus or minus 32766
 					// when scale is 1.0. For example, a value of half the peak becomes 16383.
 					// Convert.ToInt16 rounds to nearest, with ties going to the even value.
@@ -241,13 +252,21 @@ namespace SDF_Convert
 				// make sure they are on disk
 				br.Flush();
 			}
-			catch (Exception ) {
+			catch (Exception ex) {
 				Console.WriteLine("read {0:G} iq pairs",i);
-				throw new System.ApplicationException("Was not able to convert the data properly.");
+				if (br != null)
+					br.Close();
+				if (br2 != null)
+					br2.Close();
+				throw new System.ApplicationException("Was not able to convert the data properly.", ex);
 			}
 			// The imaginary reader now sits at the end of the Y matrix, so the main reader jumps
-			// there to continue with the next header.
-			bReal.BaseStream.Position = br2.BaseStream.Position;
+			// there to continue with the next header. A real matrix's reader is already there.
+			if (br2 != null)
+			{
+				bReal.BaseStream.Position = br2.BaseStream.Position;
+				br2.Close();
+			}
 			br.Close();
 
 		}

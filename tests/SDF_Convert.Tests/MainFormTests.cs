@@ -107,16 +107,26 @@ public class MainFormTests : IDisposable
 			// The peak is 2: half of it becomes 16383, and -0.5, 1.5 and 0.5 fall halfway
 			// between two integers and go to the even one.
 			Matrix(w, 10, "Y", new[] { 2.0, 1.0, -0.5, 0.25 }, new[] { 0.0, -2.0, 1.5, 0.5 });
+			// A matrix after Y takes no part in its peak.
+			Matrix(w, 10, "After", new[] { 8.0 });
 		});
 		Choose("button4", src);
 		Choose("button1", Path.Combine(dir, "out.bin"));
 
 		Field<Button>("Convert_btn").PerformClick();
 
-		byte[] bin = File.ReadAllBytes(Path.Combine(dir, "out.bin"));
-		short[] pairs = Enumerable.Range(0, bin.Length / 2).Select(i => BitConverter.ToInt16(bin, 2 * i)).ToArray();
-		Assert.Equal(new short[] { 32766, 0, 16383, -32766, -8192, 24574, 4096, 8192 }, pairs);
+		Func<short[]> pairs = () =>
+		{
+			byte[] bin = File.ReadAllBytes(Path.Combine(dir, "out.bin"));
+			return Enumerable.Range(0, bin.Length / 2).Select(i => BitConverter.ToInt16(bin, 2 * i)).ToArray();
+		};
+		Assert.Equal(new short[] { 32766, 0, 16383, -32766, -8192, 24574, 4096, 8192 }, pairs());
 		Assert.Contains("Sample rate = 1000000", File.ReadAllLines(Path.Combine(dir, "out.txt")));
+
+		// A real Y has no imaginary parts, so each Q is zero.
+		Choose("button4", MatFile("real.mat", w => Matrix(w, 10, "Y", new[] { -1.0, 0.5 })));
+		Field<Button>("Convert_btn").PerformClick();
+		Assert.Equal(new short[] { -32766, 0, 16383, 0 }, pairs());
 	}
 
 	[Fact]
@@ -134,7 +144,6 @@ public class MainFormTests : IDisposable
 		};
 		for (int i = 0; i < cases.Length; i++)
 		{
-			// A failed conversion leaves its source open, so each case has a file of its own.
 			var c = cases[i];
 			Choose("button4", MatFile("bad" + i + ".mat", c.Item1));
 			var error = Assert.Throws<ApplicationException>(() => Field<Button>("Convert_btn").PerformClick());
