@@ -275,9 +275,7 @@ namespace SDF_Convert
 		{
 			switch(hdr.hType) 
 			{
-				// C# has no octal literals, so these leading zeros change nothing: 010 is ten, 020
-				// is twenty, and so on. This matches the type codes checked in Convert_btn_Click.
-				case 000: //double precision
+				case 0: //double precision
 					double[] D = new double[size];
 					for ( int i = 0 ; i < size ; i++ ) 
 					{ 
@@ -285,7 +283,7 @@ namespace SDF_Convert
 						Console.WriteLine(D[i].ToString());
 					}
 					break;
-				case 001: //double precision
+				case 1: //double precision
 					double[] E = new double[size];
 					for ( int i = 0 ; i < size ; i++ ) 
 					{ 
@@ -293,7 +291,7 @@ namespace SDF_Convert
 						Console.WriteLine(E[i].ToString());
 					}
 					break;
-				case 010: //single precision
+				case 10: //single precision
 					float[] F = new float[size];
 					for ( int i = 0 ; i < size ; i++ ) 
 					{ 
@@ -301,7 +299,7 @@ namespace SDF_Convert
 						Console.WriteLine(F[i].ToString());
 					}
 					break;
-				case 020: //int32
+				case 20: //int32
 					int[] G = new int[size];
 					for ( int i = 0 ; i < size ; i++ ) 
 					{ 
@@ -309,7 +307,7 @@ namespace SDF_Convert
 						Console.WriteLine(G[i].ToString());
 					}
 					break;
-				case 030: //int16
+				case 30: //int16
 					short[] H = new short[size];
 					for ( int i = 0 ; i < size ; i++ ) 
 					{ 
@@ -317,7 +315,7 @@ namespace SDF_Convert
 						Console.WriteLine(H[i].ToString());
 					}
 					break;
-				case 040: //uint16
+				case 40: //uint16
 					UInt16[] I = new UInt16[size];
 					for ( int i = 0 ; i < size ; i++ ) 
 					{ 
@@ -325,7 +323,7 @@ namespace SDF_Convert
 						Console.WriteLine(I[i].ToString());
 					}
 					break;
-				case 050: //uint8
+				case 50: //uint8
 					Byte[] J = new Byte[size];
 					for ( int i = 0 ; i < size ; i++ ) 
 					{ 
