@@ -91,7 +91,7 @@ namespace SDF_Convert
 			if ( fi.Info == null || fo.Info == null ) 
 				return false;
 
-			if ( fi.Info.FullName.ToString().Length == 0 || fo.Info.FullName.ToString().Length == 0)
+			if ( fi.Info.FullName.Length == 0 || fo.Info.FullName.Length == 0)
 				return false;
 
 			return true;
@@ -121,7 +121,7 @@ namespace SDF_Convert
 					// This is the element count of the matrix. The count doubles when imagf is 1
 					// because all imaginary values follow all real values. For example, a 3x4 complex
 					// matrix holds 24 values.
-					long size = hdr.ncols * hdr.mrows * (1 + hdr.imagf*1);
+					long size = hdr.ncols * hdr.mrows * (1 + hdr.imagf);
 
 					Console.WriteLine(hdr.name);
 
@@ -176,9 +176,8 @@ namespace SDF_Convert
 			hdr.imagf = bs.ReadInt32();
 			hdr.namlen = bs.ReadInt32();
 
-			char[] nam = new char[hdr.namlen];
 			// The name is read with the reader's default UTF-8 decoding, namlen characters long.
-			nam = bs.ReadChars(hdr.namlen);
+			char[] nam = bs.ReadChars(hdr.namlen);
 			hdr.name = new String(nam);
 
 			return hdr;
@@ -194,7 +193,7 @@ namespace SDF_Convert
 			while ( bs.BaseStream.Position != startPos + size*sizeof(float)) 
 			{
 				float a = bs.ReadSingle();
-				max = System.Math.Max((float)System.Math.Abs(a), max);
+				max = System.Math.Max(System.Math.Abs(a), max);
 			}
 
 			return startPos;
@@ -215,7 +214,7 @@ namespace SDF_Convert
 				br2 = new BinaryReader(fstmp);
 				// The imaginary block starts n floats after the real one. For example, 1000
 				// samples put it 4000 bytes further on.
-				br2.BaseStream.Position = (long)(bReal.BaseStream.Position + n*sizeof(float));
+				br2.BaseStream.Position = bReal.BaseStream.Position + n*sizeof(float);
 			}
 
 
