@@ -347,17 +347,12 @@ namespace SDF_Convert
 			//Save to output file extension .txt
 			StreamWriter sw = File.CreateText(this.fo.Info.FullName.Replace(".bin", ".txt"));
 			
-			string strtmp;
-			strtmp = "Information on " + this.fi.Info.FullName;
-			sw.WriteLine(strtmp);
-
-			strtmp = "converted to " + this.fo.Info.FullName;
-			sw.WriteLine(strtmp);
+			sw.WriteLine("Information on " + this.fi.Info.FullName);
+			sw.WriteLine("converted to " + this.fo.Info.FullName);
 
 			sw.WriteLine();
 
-			strtmp = "Sample rate = " + xDeltao.ToString();
-			sw.WriteLine(strtmp);
+			sw.WriteLine("Sample rate = " + xDeltao.ToString());
 
 			sw.Flush();
 			sw.Close();
