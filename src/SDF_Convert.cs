@@ -226,12 +226,12 @@ namespace SDF_Convert
 			short rNumConv, iNumConv;
 			int i = 0;
 			FileStream fs;
-			BinaryWriter br = null;
+			BinaryWriter bw = null;
 			try 
 			{
 				//create write stream
 				fs = new FileStream(this.fo.Info.FullName, FileMode.Create, FileAccess.Write);
-				br = new BinaryWriter(fs);
+				bw = new BinaryWriter(fs);
 
 				//loop throug all the valued and convert
 				for(i = 0 ; i<n ; i++) {
@@ -244,17 +244,17 @@ namespace SDF_Convert
 					rNumConv = Convert.ToInt16((rNum/max)*32766*scale);
 					iNumConv = Convert.ToInt16((iNum/max)*32766*scale);
 					//write output
-					br.Write(rNumConv);
-					br.Write(iNumConv);
+					bw.Write(rNumConv);
+					bw.Write(iNumConv);
 
 				}
 				// make sure they are on disk
-				br.Flush();
+				bw.Flush();
 			}
 			catch (Exception ex) {
 				Console.WriteLine("read {0:G} iq pairs",i);
-				if (br != null)
-					br.Close();
+				if (bw != null)
+					bw.Close();
 				if (br2 != null)
 					br2.Close();
 				throw new System.ApplicationException("Was not able to convert the data properly.", ex);
@@ -266,7 +266,7 @@ namespace SDF_Convert
 				bReal.BaseStream.Position = br2.BaseStream.Position;
 				br2.Close();
 			}
-			br.Close();
+			bw.Close();
 
 		}
 
